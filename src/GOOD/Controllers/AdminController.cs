@@ -1,0 +1,67 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using Good.Models;
+
+namespace Good.Controllers
+{
+    public class AdminController : Controller
+    {
+
+        private IAdmin obj;
+        Database1Entities3 context = new Database1Entities3();
+        public AdminController(IAdmin obj1)
+        {
+            this.obj = obj1;
+        }
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+        public ActionResult SearchAd()
+        {
+            return View();
+        }
+
+        public JsonResult retProvinceSpecificPost(string pr)
+        {
+
+            return Json(obj.retProvinceSpecificPost(pr), JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult serachByProvince()
+        {
+            return View();
+        }
+        public ActionResult deleteAd()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult displaySpecificPosts1()
+        {
+            string title = Request["title"];
+            string province = Request["prov"];
+            string city = Request["city"];
+
+            return View(obj.displaySpecificPosts1(title, province, city));
+        }
+
+
+
+        public ActionResult Contact_Us()
+        {
+            return View();
+        }
+
+        public ActionResult deleteSpecificAds()
+        {
+            DateTime dt = Convert.ToDateTime(Request["datepick"]);
+            obj.deleteSpecificAds(dt);
+            return View("Index");
+        }
+
+    }
+}

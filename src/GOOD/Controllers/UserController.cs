@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using Good.Models;
+
+namespace Good.Controllers
+{
+    public class UserController : Controller
+    {
+        private IUser obj1;
+
+        Database1Entities3 context = new Database1Entities3();
+        public UserController(IUser obj2)
+        {
+            this.obj1 = obj2;
+        }
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult ViewAll()
+        {
+
+            return View(obj1.viewAll());
+        }
+
+        public ActionResult Post_Add()
+        {
+            return View();
+        }
+
+        public ActionResult SearchAd()
+        {
+            return View();
+        }
+
+        public ActionResult displaySpecificPosts()
+        {
+            string title = Request["title"];
+            string province = Request["prov"];
+            string city = Request["city"];
+
+            return View(obj1.displaySpecificPosts(title, province, city));
+        }
+
+        [HttpPost]
+        public ActionResult savepost()
+        {
+            
+            HttpPostedFileBase file = Request.Files[0];
+            HttpPostedFileBase file1 = Request.Files[1];
+
+            POST p = new POST();
+            DateTime dt = DateTime.Now;
+            p.date = dt;
+            p.title = Request["title"];
+            p.description = Request["textarea"];
+            p.name = Request["uname"];
+            p.email = Request["email"];
+            p.phoneno = Request["pno"];
+            p.province = Request["prov"];
+            p.city = Request["city"];
+            p.image = file.FileName;
+            p.price = int.Parse(Request["rs"]);
+
+
+            if (p.image != "")
+            {
+                string filename1 = System.IO.Path.Combine(Server.MapPath("~/Images/"), System.IO.Path.GetFileName(file.FileName));
+                file.SaveAs(filename1);
+            } else
+            {
+                p.image = "pic1.jpg";
+            }
+
+            p.image1 = file1.FileName;
+            if (p.image1 != "")
+            {
+                string filename2 = System.IO.Path.Combine(Server.MapPath("~/Images/"), System.IO.Path.GetFileName(file1.FileName));
+                file1.SaveAs(filename2);
+            }
+            else
+            {
+                p.image1 = "pic1.jpg";
+            }
+
+            obj1.savepost(p);
+
+            return View("Index");
+        }
+
+
+        public ActionResult Contact_Us()
+        {
+            return View();
+        }
+
+        public ActionResult showPhoto()
+        {
+            POST p = context.POSTs.First<POST>();
+            return File(p.image, "image/jpeg");
+        }
+
+    }
+
+}
