@@ -53,12 +53,12 @@ namespace GOOD
             {
                 if (tAW is SpikeTrap)
                 { SpikeTrap Spike = tAW as SpikeTrap;
-                  // Visible draws Texture, otherwise Texture2. A trap therefore starts with
-                  // Texture2 unless it was constructed visible.
+                  // Visible draws the activated Texture2, otherwise Texture. A trap therefore
+                  // starts with Texture unless it was constructed visible.
                   if(Spike.Visible)
-                    spriteBatch.Draw(Spike.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(Spike.Texture2, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
                   else
-                    spriteBatch.Draw(Spike.Texture2, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0); 
+                    spriteBatch.Draw(Spike.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0); 
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace GOOD
                                     spike.Play();
                                 }
                                 human.Alive = false;
-                                // Setting Visible switches the trap to Texture in Draw.
+                                // Setting Visible switches the trap to Texture2 in Draw.
                                 Spike.Visible = true;
                             }
                             }
