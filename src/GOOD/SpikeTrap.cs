@@ -55,10 +55,10 @@ namespace GOOD
                 { SpikeTrap Spike = tAW as SpikeTrap;
                   // Visible draws the activated Texture2, otherwise Texture. A trap therefore
                   // starts with Texture unless it was constructed visible.
-                  if(Spike.Visible)
-                    spriteBatch.Draw(Spike.Texture2, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
+                  if(!Spike.Visible)
+                    spriteBatch.Draw(Spike.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
                   else
-                    spriteBatch.Draw(Spike.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0); 
+                    spriteBatch.Draw(Spike.Texture2, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0); 
                 }
             }
         }
