@@ -433,14 +433,15 @@ namespace GOOD
                     #endregion
                     break;
 
-                // For an unknown stage number, the level and every object list become null.
+                // For an unknown stage number, the level and every object list become null, and
+                // the caller's humans array is emptied.
                 // Callers must check for null before using them.
                 default:
                     level = null;
                     trapsAndWeapons = null;
                     fogs = null;
                     pressureplates = null;
-                    humans = new Human[2];
+                    System.Array.Clear(humans, 0, humans.Length);
                     key = null;
                     break;
 

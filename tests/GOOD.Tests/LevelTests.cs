@@ -32,6 +32,7 @@ namespace GOOD.Tests
                 run.Frames(1);
             }
             Assert.Equal("end", run.State);
+            Assert.All(run.Humans, Assert.Null);
         }
 
         [Fact]

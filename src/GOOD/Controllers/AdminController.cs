@@ -15,6 +15,13 @@ namespace Good.Controllers
             this.obj = obj1;
         }
 
+        // Every action here is the admin's: only a login as the admin (HomeController.VerifyLogin) opens them.
+        protected override void OnAuthorization(AuthorizationContext filterContext)
+        {
+            if (!true.Equals(Session["admin"]))
+                filterContext.Result = RedirectToAction("LogIn", "Home");
+        }
+
         public ActionResult Index()
         {
             return View();
@@ -58,9 +65,17 @@ namespace Good.Controllers
 
         public ActionResult deleteSpecificAds()
         {
-            DateTime dt = Convert.ToDateTime(Request["datepick"]);
-            obj.deleteSpecificAds(dt);
+            DateTime dt;
+            if (DateTime.TryParse(Request["datepick"], out dt))
+                obj.deleteSpecificAds(dt);
             return View("Index");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                context.Dispose();
+            base.Dispose(disposing);
         }
 
     }

@@ -55,6 +55,7 @@ namespace Good.Controllers
         {
 
             int t = obj.verifyLogin(u);
+            Session["admin"] = t == 1;   // AdminController opens only to this
 
             if (t == 1)
                 return RedirectToAction("Index", "Admin");
@@ -80,6 +81,13 @@ namespace Good.Controllers
             obj.saveuser(u);
 
             return View("Index");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                context.Dispose();
+            base.Dispose(disposing);
         }
 
     }

@@ -9,6 +9,7 @@ namespace Good.Controllers
     public class UserController : Controller
     {
         private IUser obj1;
+        private static readonly string[] ImageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
 
         Database1Entities3 context = new Database1Entities3();
         public UserController(IUser obj2)
@@ -64,12 +65,17 @@ namespace Good.Controllers
             p.province = Request["prov"];
             p.city = Request["city"];
             p.image = file.FileName;
-            p.price = int.Parse(Request["rs"]);
+            int price;
+            int.TryParse(Request["rs"], out price);   // empty or not a number: no price
+            p.price = price;
 
 
-            if (p.image != "")
+            // Only pictures are kept, each under a new name, so no upload replaces another file.
+            string ext = System.IO.Path.GetExtension(file.FileName).ToLowerInvariant();
+            if (p.image != "" && ImageTypes.Contains(ext))
             {
-                string filename1 = System.IO.Path.Combine(Server.MapPath("~/Images/"), System.IO.Path.GetFileName(file.FileName));
+                p.image = Guid.NewGuid() + ext;
+                string filename1 = System.IO.Path.Combine(Server.MapPath("~/Images/"), p.image);
                 file.SaveAs(filename1);
             } else
             {
@@ -77,9 +83,11 @@ namespace Good.Controllers
             }
 
             p.image1 = file1.FileName;
-            if (p.image1 != "")
+            string ext1 = System.IO.Path.GetExtension(file1.FileName).ToLowerInvariant();
+            if (p.image1 != "" && ImageTypes.Contains(ext1))
             {
-                string filename2 = System.IO.Path.Combine(Server.MapPath("~/Images/"), System.IO.Path.GetFileName(file1.FileName));
+                p.image1 = Guid.NewGuid() + ext1;
+                string filename2 = System.IO.Path.Combine(Server.MapPath("~/Images/"), p.image1);
                 file1.SaveAs(filename2);
             }
             else
@@ -101,7 +109,14 @@ namespace Good.Controllers
         public ActionResult showPhoto()
         {
             POST p = context.POSTs.First<POST>();
-            return File(p.image, "image/jpeg");
+            return File(System.IO.Path.Combine(Server.MapPath("~/Images/"), System.IO.Path.GetFileName(p.image)), "image/jpeg");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                context.Dispose();
+            base.Dispose(disposing);
         }
 
     }
