@@ -51,8 +51,7 @@ namespace GOOD
             {
                 if (tAW is SwingingTrunk)
                 {
-                    SwingingTrunk swingingTrunk = tAW as SwingingTrunk;
-                    spriteBatch.Draw(swingingTrunk.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
+                    spriteBatch.Draw(tAW.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
                 }
             }
         }
@@ -111,7 +110,7 @@ namespace GOOD
                 int movement = (int)((float)Math.Cos(timeLevel / 20) * 360);
                 if (trapAndWeapon is SwingingTrunk)
                 {
-                    SwingingTrunk swingingTrunk = trapAndWeapon as SwingingTrunk; ;
+                    SwingingTrunk swingingTrunk = trapAndWeapon as SwingingTrunk;
                     if (swingingTrunk.MovingHorizontal)
                     {
                         // Speed times deltaTime gives the step. For example, 360 * (1/60 s) = 6

@@ -46,12 +46,12 @@ namespace GOOD
         public static void CheckTile(Human[] humans, Tile tilemap, int TILE_LENGTH_PIX, SoundEffect scream)
         {
             // human1
-            int current_X_Pos1 = (int)Math.Floor((double)(humans[0].Center.X / TILE_LENGTH_PIX));
-            int current_Y_Pos1 = (int)Math.Floor((double)(humans[0].Center.Y / TILE_LENGTH_PIX));
+            int current_X_Pos1 = (int)Math.Floor(humans[0].Center.X / TILE_LENGTH_PIX);
+            int current_Y_Pos1 = (int)Math.Floor(humans[0].Center.Y / TILE_LENGTH_PIX);
 
             // human2
-            int current_X_Pos2 = (int)Math.Floor((double)(humans[1].Center.X / TILE_LENGTH_PIX));
-            int current_Y_Pos2 = (int)Math.Floor((double)(humans[1].Center.Y / TILE_LENGTH_PIX));
+            int current_X_Pos2 = (int)Math.Floor(humans[1].Center.X / TILE_LENGTH_PIX);
+            int current_Y_Pos2 = (int)Math.Floor(humans[1].Center.Y / TILE_LENGTH_PIX);
 
             // compares current human pos to map array
             if (tilemap.Ground[current_X_Pos1, current_Y_Pos1] == false)

@@ -47,9 +47,7 @@ namespace GOOD
                 {
                     if (t is WreckingBall)
                     {
-                        WreckingBall tt = t as WreckingBall;
-
-                        spriteBatch.Draw(tt.Texture, t.Position, Color.White);
+                        spriteBatch.Draw(t.Texture, t.Position, Color.White);
                     }
                 }
         }
@@ -98,15 +96,12 @@ namespace GOOD
 
                     if (t is WreckingBall)
                     {
-                        WreckingBall tt = t as WreckingBall;
                         // Position and Center move by the same step, so the offset between them
                         // stays fixed.
-                        tt.Position = tt.Position + new Vector2(speedX, speedY) * deltaTime;
-                        tt.Center = tt.Center + new Vector2(speedX, speedY) * deltaTime;
-                        tt.RectangleTaWInside = new Rectangle((int)tt.Center.X, (int)tt.Center.Y, 1, 1);
-                        tt.RectangleTaWOutside = new Rectangle((int)tt.Position.X, (int)tt.Position.Y, tt.Texture.Width, tt.Texture.Height);
-                        tt.RectangleTaWInside = new Rectangle((int)tt.Center.X, (int)tt.Center.Y, 1, 1);
-                        tt.RectangleTaWOutside = new Rectangle((int)tt.Position.X, (int)tt.Position.Y, tt.Texture.Width, tt.Texture.Height);
+                        t.Position = t.Position + new Vector2(speedX, speedY) * deltaTime;
+                        t.Center = t.Center + new Vector2(speedX, speedY) * deltaTime;
+                        t.RectangleTaWInside = new Rectangle((int)t.Center.X, (int)t.Center.Y, 1, 1);
+                        t.RectangleTaWOutside = new Rectangle((int)t.Position.X, (int)t.Position.Y, t.Texture.Width, t.Texture.Height);
                     }
                 }
         }
