@@ -191,7 +191,6 @@ namespace GOOD
             buttonPlay = new Button();
             buttonExit = new Button();
             buttonContinue = new Button();
-            buttonExit = new Button();
             buttonMenu = new Button();
             // Background Music buildup
             MediaPlayer.IsRepeating = true;
