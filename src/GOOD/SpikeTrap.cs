@@ -13,7 +13,7 @@ namespace GOOD
         /// <summary>
         /// Texture from every spiketrap, which is already activatet (activatet will be after a human passes it, if it has no corresponding pressureplate)
         /// </summary>
-        public Texture2D Texture2 { get; }
+        public Texture2D ActiveTexture { get; }
         /// <summary>
         /// visible is true when after the human has already passed this trap (does not have a corresponding pressureplate)
         /// </summary>
@@ -29,11 +29,11 @@ namespace GOOD
         /// </summary>
         /// <param name="position">Position of the SpikeTrap</param>
         /// <param name="texture">Texture of the SpikeTrap</param>
-        /// <param name="texture2">Texture of the activatet SpikeTrap</param>
-        public SpikeTrap(Texture2D texture, Vector2 position, int TILE_LENGTH_PIX, Texture2D texture2, bool visible = false)
+        /// <param name="activeTexture">Texture of the activatet SpikeTrap</param>
+        public SpikeTrap(Texture2D texture, Vector2 position, int TILE_LENGTH_PIX, Texture2D activeTexture, bool visible = false)
             :base(texture, position, TILE_LENGTH_PIX)
         {
-            Texture2 = texture2;
+            ActiveTexture = activeTexture;
             // This is the distance from the top-left corner to the centre, half the texture
             // diagonal. For a 50x50 tile it is about 35.4.
             LongestDiagonal = Vector2.Distance(Center, Position);
@@ -53,12 +53,12 @@ namespace GOOD
             {
                 if (tAW is SpikeTrap)
                 { SpikeTrap Spike = tAW as SpikeTrap;
-                  // Visible draws the activated Texture2, otherwise Texture. A trap therefore
+                  // Visible draws ActiveTexture, otherwise Texture. A trap therefore
                   // starts with Texture unless it was constructed visible.
                   if(!Spike.Visible)
                     spriteBatch.Draw(Spike.Texture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0);
                   else
-                    spriteBatch.Draw(Spike.Texture2, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0); 
+                    spriteBatch.Draw(Spike.ActiveTexture, tAW.Position, null, Color.White, 0, new Vector2(0, 0), 1f, SpriteEffects.None, 0); 
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace GOOD
                                     spike.Play();
                                 }
                                 human.Alive = false;
-                                // Setting Visible switches the trap to Texture2 in Draw.
+                                // Setting Visible switches the trap to ActiveTexture in Draw.
                                 Spike.Visible = true;
                             }
                             }
