@@ -64,10 +64,10 @@ namespace GOOD
                     {
                         if (t is WreckingBall)
                         {
-                            WreckingBall tt = t as WreckingBall;
-                            if (h.RectangleHumanOutside.Intersects(tt.RectangleTaWOutside))
+                            WreckingBall wreckingBall = t as WreckingBall;
+                            if (h.RectangleHumanOutside.Intersects(wreckingBall.RectangleTaWOutside))
                             {
-                                if (Vector2.Distance(h.Center, tt.Center) <= h.LengthHalf + tt.Radius)
+                                if (Vector2.Distance(h.Center, wreckingBall.Center) <= h.LengthHalf + wreckingBall.Radius)
                                 {
                                     if (h.Alive)
                                         punch.Play();
