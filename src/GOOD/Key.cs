@@ -1,15 +1,14 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using static GOOD.Human;
 
 namespace GOOD
 {
     public class Key
     {
-        public bool Collected { get; set; } //键被收集状态
-        public Vector2 Position { get; set; } //键位置
-        public Rectangle RectangleKeyInside { get; set; } //键碰撞体
-        public Texture2D Texture { get; set; } //键材料
+        public bool Collected { get; set; } //whether a human has collected the key
+        public Vector2 Position { get; set; } //position in pixels
+        public Rectangle RectangleKeyInside { get; set; } //hit box: one pixel at the texture's centre
+        public Texture2D Texture { get; set; } //texture
         public Key(bool collected,Vector2 position,Texture2D texture, int TILE_LENGTH_PIX)
         {
             Collected = collected;
