@@ -8,11 +8,11 @@ namespace Good.Controllers
     public class AdminController : Controller
     {
 
-        private IAdmin obj;
+        private IAdmin adminModel;
         Database1Entities3 context = new Database1Entities3();
-        public AdminController(IAdmin obj1)
+        public AdminController(IAdmin adminModel)
         {
-            this.obj = obj1;
+            this.adminModel = adminModel;
         }
 
         // Every action here is the admin's: only a login as the admin (HomeController.VerifyLogin) opens them.
@@ -34,7 +34,7 @@ namespace Good.Controllers
         public JsonResult retProvinceSpecificPost(string pr)
         {
 
-            return Json(obj.retProvinceSpecificPost(pr), JsonRequestBehavior.AllowGet);
+            return Json(adminModel.retProvinceSpecificPost(pr), JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult serachByProvince()
@@ -53,7 +53,7 @@ namespace Good.Controllers
             string province = Request["prov"];
             string city = Request["city"];
 
-            return View(obj.displaySpecificPosts1(title, province, city));
+            return View(adminModel.displaySpecificPosts1(title, province, city));
         }
 
 
@@ -67,7 +67,7 @@ namespace Good.Controllers
         {
             DateTime dt;
             if (DateTime.TryParse(Request["datepick"], out dt))
-                obj.deleteSpecificAds(dt);
+                adminModel.deleteSpecificAds(dt);
             return View("Index");
         }
 

@@ -8,18 +8,18 @@ namespace Good.Controllers
     public class HomeController : Controller
     {
 
-        private IHome obj;
+        private IHome homeModel;
         Database1Entities3 context = new Database1Entities3();
 
-        public HomeController(IHome val)
+        public HomeController(IHome homeModel)
         {
-            this.obj = val;
+            this.homeModel = homeModel;
         }
         public JsonResult GetStatus()
         {
             string email = Request["u"];
 
-            bool t = obj.GetStatus(email);
+            bool t = homeModel.GetStatus(email);
 
             if (t == false)
             {
@@ -54,7 +54,7 @@ namespace Good.Controllers
         public ActionResult VerifyLogin(USER u)
         {
 
-            int t = obj.verifyLogin(u);
+            int t = homeModel.verifyLogin(u);
             Session["admin"] = t == 1;   // AdminController opens only to this
 
             if (t == 1)
@@ -78,7 +78,7 @@ namespace Good.Controllers
             u.email = Request["email"];
             u.password = Request["password1"];
 
-            obj.saveuser(u);
+            homeModel.saveuser(u);
 
             return View("Index");
         }

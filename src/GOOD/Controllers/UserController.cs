@@ -8,13 +8,13 @@ namespace Good.Controllers
 {
     public class UserController : Controller
     {
-        private IUser obj1;
+        private IUser userModel;
         private static readonly string[] ImageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
 
         Database1Entities3 context = new Database1Entities3();
-        public UserController(IUser obj2)
+        public UserController(IUser userModel)
         {
-            this.obj1 = obj2;
+            this.userModel = userModel;
         }
 
         public ActionResult Index()
@@ -25,7 +25,7 @@ namespace Good.Controllers
         public ActionResult ViewAll()
         {
 
-            return View(obj1.viewAll());
+            return View(userModel.viewAll());
         }
 
         public ActionResult Post_Add()
@@ -44,7 +44,7 @@ namespace Good.Controllers
             string province = Request["prov"];
             string city = Request["city"];
 
-            return View(obj1.displaySpecificPosts(title, province, city));
+            return View(userModel.displaySpecificPosts(title, province, city));
         }
 
         [HttpPost]
@@ -95,7 +95,7 @@ namespace Good.Controllers
                 p.image1 = "pic1.jpg";
             }
 
-            obj1.savepost(p);
+            userModel.savepost(p);
 
             return View("Index");
         }
